@@ -5,7 +5,7 @@ namespace Barrage.Content
     /// <summary>
     /// An XML document Reader for the Barrage.XmlSource attached to the content pipeline.
     /// </summary>
-    public class XmlDocumentReader : ContentTypeReader<Barrage.Content.XmlSource>
+    public class XmlDocumentReader : ContentTypeReader<XmlSource>
     {
         /// <summary>
         /// Reads an XmlSource class from the content pipeline.
@@ -13,11 +13,11 @@ namespace Barrage.Content
         /// <param name="input">The content reader which will be used.</param>
         /// <param name="existingInstance">An XmlSource instance which already exists, or is existing already.</param>
         /// <returns>A new XmlSource instance to read from based on the content file.</returns>
-        protected override XmlSource Read(ContentReader input, Barrage.Content.XmlSource existingInstance)
+        protected override XmlSource Read(ContentReader input, XmlSource existingInstance)
         {
             //read the XML code from the XNB file.
             string code = input.ReadString();
-            return new Barrage.Content.XmlSource(code);
+            return new XmlSource(code);
         }
     }
 }
